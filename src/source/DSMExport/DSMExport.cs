@@ -43,6 +43,7 @@ namespace DSMExport
             if (error == false)
             {
                 DSMExportUI dsmControl = new DSMExportUI(objects);
+                dsmControl.StartPosition = FormStartPosition.Manual;
                 dsmControl.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
                 dsmControl.ShowDialog();
             }
