@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,6 +18,7 @@ namespace DSMExport.Tests
     {
         private readonly CamBamUI ui = new CamBamUI();
         private readonly string file = Path.Combine(Path.GetTempPath(), "dsm-export-test.txt");
+        private readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
         public DSMExportTests()
         {
@@ -27,6 +29,8 @@ namespace DSMExport.Tests
             Params.tolerance = 0.1;
             Params.formXpos = 100;
             Params.formYpos = 100;
+            // A locale that writes decimal commas: the file and the dialog keep decimal points in it.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             File.Delete(file);
             ui.ActiveView.CADFile.Entities.Add(new Line(new Point3F(1, 2, 3), new Point3F(4, 5, 6)));
             DSMExport.InitPlugin(ui);
@@ -35,6 +39,7 @@ namespace DSMExport.Tests
         public void Dispose()
         {
             ui.Dispose();
+            CultureInfo.CurrentCulture = culture;
             File.Delete(file);
         }
 

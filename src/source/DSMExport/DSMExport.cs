@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
+using System.Globalization;
 
 using CamBam;
 using CamBam.CAD;
@@ -69,7 +70,7 @@ namespace DSMExport
             lineRB.Checked = Params.lines;
             splineRB.Checked = !Params.lines;
             fitCB.Checked = Params.fit;
-            toleranceTB.Text = String.Format(Params.doubleFormat,Params.tolerance);
+            toleranceTB.Text = String.Format(CultureInfo.InvariantCulture, Params.doubleFormat,Params.tolerance);
             threeDRB.Checked = Params.threeD;
             twoDRB.Checked = !Params.threeD;
         }
@@ -78,7 +79,7 @@ namespace DSMExport
         {
             Params.filename = fileNameTB.Text;
             Params.fit = fitCB.Checked;
-            Params.tolerance = Convert.ToDouble(toleranceTB.Text);
+            Params.tolerance = Convert.ToDouble(toleranceTB.Text, CultureInfo.InvariantCulture);
             Params.lines = lineRB.Checked;
             Params.threeD = threeDRB.Checked;
         }
@@ -87,7 +88,7 @@ namespace DSMExport
 
         private void closeButton_Click(object sender, EventArgs e)
         {
-            Params.tolerance = Convert.ToDouble(toleranceTB.Text);
+            Params.tolerance = Convert.ToDouble(toleranceTB.Text, CultureInfo.InvariantCulture);
             Params.formXpos = this.Left;
             Params.formYpos = this.Top;
             getData();
@@ -159,7 +160,7 @@ namespace DSMExport
                 if (Params.fit == true)
                 {
                     headerData += "fit=true" + Environment.NewLine;
-                    headerData += "fittol=" + Params.tolerance.ToString() + Environment.NewLine;
+                    headerData += "fittol=" + Params.tolerance.ToString(CultureInfo.InvariantCulture) + Environment.NewLine;
                 }
                 else
                 {
@@ -433,11 +434,11 @@ namespace DSMExport
             String line = "";
             if (Params.threeD == true)
             {
-                line += String.Format(Params.doubleFormat, Zp) + " " + String.Format(Params.doubleFormat, Xp) + " " + String.Format(Params.doubleFormat, Yp) + Environment.NewLine;
+                line += String.Format(CultureInfo.InvariantCulture, Params.doubleFormat, Zp) + " " + String.Format(CultureInfo.InvariantCulture, Params.doubleFormat, Xp) + " " + String.Format(CultureInfo.InvariantCulture, Params.doubleFormat, Yp) + Environment.NewLine;
             }
             else
             {
-                line += "0 " + String.Format(Params.doubleFormat, Xp) + " " + String.Format(Params.doubleFormat, Yp) + Environment.NewLine;
+                line += "0 " + String.Format(CultureInfo.InvariantCulture, Params.doubleFormat, Xp) + " " + String.Format(CultureInfo.InvariantCulture, Params.doubleFormat, Yp) + Environment.NewLine;
             }
             return (line);
         }
