@@ -104,14 +104,16 @@ namespace DSMExport.Tests
             bool written = true;
             Modal.Run(Select(0).PerformClick, dialog =>
             {
+                Find<TextBox>(dialog, "toleranceTB").Text = "";
                 said = Modal.Run(Click(dialog, "saveButton")).ToArray();
                 written = File.Exists(file);
                 Find<TextBox>(dialog, "fileNameTB").Text = file;
                 said = said.Concat(Modal.Run(Click(dialog, "saveButton"))).ToArray();
-                dialog.Close();
+                Click(dialog, "closeButton")();
             });
             Assert.Equal(new[] { "WARNING: File for output not defined", "Data written to file: " + file }, said);
             Assert.False(written);
+            Assert.Equal(0.1, Params.tolerance);
             Assert.Equal("3d=false\nPolyline=true\n0 1.0000 2.0000\n0 4.0000 5.0000\n\n", File.ReadAllText(file));
         }
 

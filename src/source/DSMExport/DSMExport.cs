@@ -79,7 +79,8 @@ namespace DSMExport
         {
             Params.filename = fileNameTB.Text;
             Params.fit = fitCB.Checked;
-            Params.tolerance = Convert.ToDouble(toleranceTB.Text, CultureInfo.InvariantCulture);
+            double tolerance;
+            if (Double.TryParse(toleranceTB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance)) Params.tolerance = tolerance;
             Params.lines = lineRB.Checked;
             Params.threeD = threeDRB.Checked;
         }
@@ -88,7 +89,8 @@ namespace DSMExport
 
         private void closeButton_Click(object sender, EventArgs e)
         {
-            Params.tolerance = Convert.ToDouble(toleranceTB.Text, CultureInfo.InvariantCulture);
+            double tolerance;
+            if (Double.TryParse(toleranceTB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance)) Params.tolerance = tolerance;
             Params.formXpos = this.Left;
             Params.formYpos = this.Top;
             getData();
