@@ -30,7 +30,6 @@ namespace DSMExport
 		public static void DSMExport_Click(object source, EventArgs ev)
         {
             ICADView v = CamBamUI.MainUI.ActiveView;
-            CADFile cf = v.CADFile;
             object[] objects = v.SelectedEntities;
 
             bool error = false;
