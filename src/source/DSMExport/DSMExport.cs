@@ -88,8 +88,6 @@ namespace DSMExport
 
         private void closeButton_Click(object sender, EventArgs e)
         {
-            double tolerance;
-            if (Double.TryParse(toleranceTB.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance)) Params.tolerance = tolerance;
             Params.formXpos = this.Left;
             Params.formYpos = this.Top;
             getData();
